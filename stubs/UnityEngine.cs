@@ -151,7 +151,6 @@ namespace UnityEngine {
 			if (level != null) {
 				objects.Clear();
 				repeats.Clear();
-				touching.Clear();
 				scene = level;
 				level = null;
 				build(scene);

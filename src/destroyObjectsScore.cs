@@ -44,7 +44,8 @@ public class destroyObjectsScore : MonoBehaviour {
 
 		else if(collisionObject.gameObject.tag=="rottenEgg"){
 		
-			// A rotten egg at 0 lives is not destroyed; it ends the game instead.
+			// A rotten egg at 0 lives is not destroyed; it ends the game instead, saving the high score
+			// and resetting the score as a miss at 0 lives does.
 			if(lives>0){
 
 				Destroy(collisionObject.gameObject);
@@ -54,6 +55,10 @@ public class destroyObjectsScore : MonoBehaviour {
 			}
 			else{
 	
+				if(PlayerPrefs.GetInt("highscore") < myScore){
+					PlayerPrefs.SetInt("highscore",myScore);
+				}
+				myScore = 0;
 				Application.LoadLevel("titleScreen");
 			}
 		}

@@ -126,6 +126,8 @@ public class GameTests {
 		destroyObjectsScore.lives = 0;
 		Drop(1, nest);
 		Assert.Equal("titleScreen", Engine.scene);
+		Assert.Equal(0, destroyObjectsScore.myScore);
+		Assert.Equal("12", Named("highScore").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]

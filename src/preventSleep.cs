@@ -4,8 +4,8 @@ public class preventSleep : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// -1 stops the screen dimming, since tilting gives no touch input.
-		Screen.sleepTimeout = -1;
+		// Stops the screen dimming, since tilting gives no touch input.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

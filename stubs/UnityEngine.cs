@@ -92,6 +92,7 @@ namespace UnityEngine {
 	public static class Time { public static float deltaTime = 0.02f; }
 	public static class Mathf { public static float Clamp (float value, float min, float max) => Math.Clamp(value, min, max); }
 	public static class Screen { public static int sleepTimeout = -2; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 	public static class Random { public static float Range (float min, float max) => min + (float)System.Random.Shared.NextDouble() * (max - min); }
 
 	public static class PlayerPrefs {

@@ -184,7 +184,7 @@ public class GameTests {
 	[Fact]
 	public void PlayKeepsScreenAwakeAndBackReturnsToTitle () {
 		Load("mainScreen");
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Input.escape = true;
 		Run(1);
 		Assert.Equal("titleScreen", Engine.scene);

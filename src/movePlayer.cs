@@ -16,11 +16,11 @@ public class movePlayer : MonoBehaviour
 	void FixedUpdate ()
 	{
 		float xValue = 0;
-		float vertical;
+		float horizontal;
 		int index;
 		int weight;
 	
-		vertical = Input.acceleration.x;
+		horizontal = Input.acceleration.x;
 		
 		weight=1;
 		
@@ -38,7 +38,7 @@ public class movePlayer : MonoBehaviour
 		}
 		
 		//evaluate the input a magnito factor px/s and add the px values
-		avgAccel[0]=vertical;
+		avgAccel[0]=horizontal;
 		
 		//Calculate the actual accel
 		xValue = xValue + (avgAccel[0]*5); // set the current accel to high value due to increasing accurancy has more weight
@@ -47,14 +47,14 @@ public class movePlayer : MonoBehaviour
 		// reading.
 		if(xValue != 0){
 		//avg the overall px/sec value
-		vertical = xValue/15;
+		horizontal = xValue/15;
 		}
 		
-		vertical = vertical * speed * Time.deltaTime;
-		vertical = vertical + transform.position.x;
+		horizontal = horizontal * speed * Time.deltaTime;
+		horizontal = horizontal + transform.position.x;
 		
 		// Keeps the nest within the visible lane.
-		vertical = Mathf.Clamp(vertical,minX,maxX);
-		transform.position = new Vector3(vertical,transform.position.y,transform.position.z);
+		horizontal = Mathf.Clamp(horizontal,minX,maxX);
+		transform.position = new Vector3(horizontal,transform.position.y,transform.position.z);
 	}
 }  
